@@ -1,5 +1,3 @@
-using Obsalin.Shared;
-
 namespace Obsalin
 {
     public class AppSettings
