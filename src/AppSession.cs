@@ -15,12 +15,12 @@ namespace Obsalin
         public string LastProcess { get; set; }
         public string SearchKeyword { get; set; }
         public string Category { get; set; }
-        /// <summary>
-        /// Paging and scroll counting start at 1, not 0.
-        /// </summary>
         public int TargetLimit { get; set; } = 10;
         public bool IsDebug { get; set; } = false;
         public bool IsLoadImage { get; set; } = false;
+        /// <summary>
+        /// Paging and scroll counting start at 1, not 0.
+        /// </summary>
         public int Page { get; set; } = 1;
         public int ScrollKe { get; set; } = 1;
         public bool IsProcessing { get; set; } = false;
@@ -34,11 +34,11 @@ namespace Obsalin
         public int JmlInsert { get; set; } = 0;
         public int JmlUpdate { get; set; } = 0;
         public int JmlIgnored { get; set; } = 0;
-        public DateTime LastUpdate { get; set; }
         /// <summary>
         /// LastUpdate uses UTC, so comparing it with local DateTime.Now would be off by the
         /// machine's offset.
         /// </summary>
+        public DateTime LastUpdate { get; set; }
         public AppSession(string code, string name, AppSettings cfg)
         {
             Code = code;
